@@ -91,7 +91,7 @@ public class bg_controller : MonoBehaviour {
                         
                         int intro_2 = UnityEngine.Random.Range(1, 4);
 
-                        if ((Camera.main.GetComponent<input_controller>().boss_pref[intro_1] != intro_2))
+                        if ((Camera.main.GetComponent<input_controller>().boss_pref[intro_1] % 10 != intro_2))
                         {
                             intro_hint = intro_1.ToString() + intro_2.ToString();
                             Debug.Log(intro_hint);

@@ -109,7 +109,7 @@ public static class Play {
             BoxCollider2D box = go.GetComponent<BoxCollider2D>();
             Vector3 p = go.transform.position;
             if (box != null && box.enabled)
-                clickable.Append(" " + go.tag + " at " + Number(p.x) + "," + Number(p.y) + " x" + Number(go.transform.localScale.x) + ";");
+                clickable.Append(" " + go.tag + (go.name == go.tag ? string.Empty : " (" + go.name + ")") + " at " + Number(p.x) + "," + Number(p.y) + " x" + Number(go.transform.localScale.x) + ";");
             else if (go.GetComponent<SpriteRenderer>() != null && go != background && go != board)
                 art.Append(" " + go.name + ";");
         }
