@@ -7,7 +7,7 @@ using UnityEditor;
 namespace UnityEngine {
 
     public static class PlayerLoop {
-        public const float frame_time = 0.02f;
+        const float frame_time = 0.02f;
 
         //the objects of the running level
         public static readonly List<GameObject> objects = new List<GameObject>();

@@ -12,7 +12,7 @@ public class GameTests {
     static readonly int[] boss = { 11, 21, 31, 41, 51, 61 };
 
     static state Game { get { return Camera.main.GetComponent<state>(); } }
-    static input_controller Input { get { return Camera.main.GetComponent<input_controller>(); } }
+    static input_controller Controller { get { return Camera.main.GetComponent<input_controller>(); } }
 
     static void Do (params string[] lines) {
         foreach (string line in lines)
@@ -38,11 +38,11 @@ public class GameTests {
     }
 
     static List<string> Art () {
-        return PlayerLoop.objects.Where(go => !Clickable(go) && go.GetComponent<SpriteRenderer>() != null && go != Input.bg_info.gameObject && go != Input.bg_info.bg2).Select(go => go.name).ToList();
+        return PlayerLoop.objects.Where(go => !Clickable(go) && go.GetComponent<SpriteRenderer>() != null && go != Controller.bg_info.gameObject && go != Controller.bg_info.bg2).Select(go => go.name).ToList();
     }
 
-    static SpriteRenderer Background { get { return Input.bg_info.GetComponent<SpriteRenderer>(); } }
-    static SpriteRenderer Board { get { return Input.bg_info.bg2.GetComponent<SpriteRenderer>(); } }
+    static SpriteRenderer Background { get { return Controller.bg_info.GetComponent<SpriteRenderer>(); } }
+    static SpriteRenderer Board { get { return Controller.bg_info.bg2.GetComponent<SpriteRenderer>(); } }
 
     static string Playing (AudioSource audio) {
         return audio.isPlaying ? audio.clip.name : null;
@@ -107,13 +107,13 @@ public class GameTests {
     public void BossPicksOnePieceInEachOfSixRounds () {
         StartGame();
         Do("click 5 5");
-        Assert.Equal(new int[6], Input.boss_pref);
+        Assert.Equal(new int[6], Controller.boss_pref);
         Assert.Equal(4, ClickableTags().Count);
         Pick(12);
         Assert.Equal("12", Playing(Game.sfx));
         Assert.Equal(new[] { "20", "21", "22", "23" }, ClickableTags());
         Pick(23, 30, 43, 51, 60);
-        Assert.Equal(new[] { 12, 23, 30, 43, 51, 60 }, Input.boss_pref);
+        Assert.Equal(new[] { 12, 23, 30, 43, 51, 60 }, Controller.boss_pref);
         Assert.Equal(2, Game.current_state);
     }
 
@@ -138,7 +138,7 @@ public class GameTests {
         Do("wait 10");
         Assert.Equal("Time Left: 49", Game.message2.text);
         Pick(boss);
-        Assert.Equal(boss, Input.intern_choice);
+        Assert.Equal(boss, Controller.intern_choice);
         Assert.Equal(7, Game.current_state);
         Assert.Equal("intern_win", Background.sprite.name);
         Assert.Equal("Oh Yeah", Playing(Game.sfx));
@@ -149,7 +149,7 @@ public class GameTests {
         Assert.Equal(0, PlayerLoop.level);
         Do("start", "wait 0.5");
         Assert.Equal(0, Game.current_state);
-        Assert.Equal(new int[6], Input.boss_pref);
+        Assert.Equal(new int[6], Controller.boss_pref);
     }
 
     [Fact]
@@ -176,7 +176,7 @@ public class GameTests {
         StartDay();
         Pick(10, 20, 30, 41, 51, 61);
         Assert.Equal(4, Game.current_state);
-        Assert.Equal(3, Input.errors);
+        Assert.Equal(3, Controller.errors);
         Assert.Equal("click to continue...", Game.message.text.Trim());
         Do("click 0 0");
         Assert.Equal(5, Game.current_state);
@@ -223,7 +223,7 @@ public class GameTests {
         Assert.EndsWith("it's better to avoid:", Game.message.text);
         Do("click 0 0");
         Assert.Equal(3, Game.current_state);
-        Assert.Equal(1, Input.turn);
+        Assert.Equal(1, Controller.turn);
         Assert.Contains("d2", PlayerLoop.objects.Select(go => go.name));
     }
 
@@ -239,7 +239,7 @@ public class GameTests {
             Assert.Equal("DoorFlames", Playing(Game.sfx2));
             Do("click 0 0", "click 0 0");
         }
-        Assert.Equal(5, Input.turn);
+        Assert.Equal(5, Controller.turn);
         Pick(wrong);
         Assert.Equal(8, Game.current_state);
         Assert.Equal("boss_win", Background.sprite.name);
