@@ -106,14 +106,18 @@ public static class Play {
         StringBuilder art = new StringBuilder("\nart:");
         StringBuilder clickable = new StringBuilder("\nclickable:");
         foreach (GameObject go in PlayerLoop.objects) {
-            BoxCollider2D box = go.GetComponent<BoxCollider2D>();
             Vector3 p = go.transform.position;
-            if (box != null && box.enabled)
+            if (Clickable(go))
                 clickable.Append(" " + go.tag + (go.name == go.tag ? string.Empty : " (" + go.name + ")") + " at " + Number(p.x) + "," + Number(p.y) + " x" + Number(go.transform.localScale.x) + ";");
             else if (go.GetComponent<SpriteRenderer>() != null && go != background && go != board)
                 art.Append(" " + go.name + ";");
         }
         return s.Append(art).Append(clickable).ToString();
+    }
+
+    public static bool Clickable (GameObject go) {
+        BoxCollider2D box = go.GetComponent<BoxCollider2D>();
+        return box != null && box.enabled;
     }
 
     static string Art (GameObject go) {

@@ -25,20 +25,15 @@ public class GameTests {
 
     static void Pick (params int[] tags) {
         foreach (int tag in tags)
-            Click(PlayerLoop.objects.Single(go => go.tag == tag.ToString() && Clickable(go)).transform.position);
-    }
-
-    static bool Clickable (GameObject go) {
-        BoxCollider2D box = go.GetComponent<BoxCollider2D>();
-        return box != null && box.enabled;
+            Click(PlayerLoop.objects.Single(go => go.tag == tag.ToString() && Play.Clickable(go)).transform.position);
     }
 
     static List<string> ClickableTags () {
-        return PlayerLoop.objects.Where(Clickable).Select(go => go.tag).ToList();
+        return PlayerLoop.objects.Where(Play.Clickable).Select(go => go.tag).ToList();
     }
 
     static List<string> Art () {
-        return PlayerLoop.objects.Where(go => !Clickable(go) && go.GetComponent<SpriteRenderer>() != null && go != Controller.bg_info.gameObject && go != Controller.bg_info.bg2).Select(go => go.name).ToList();
+        return PlayerLoop.objects.Where(go => !Play.Clickable(go) && go.GetComponent<SpriteRenderer>() != null && go != Controller.bg_info.gameObject && go != Controller.bg_info.bg2).Select(go => go.name).ToList();
     }
 
     static SpriteRenderer Background { get { return Controller.bg_info.GetComponent<SpriteRenderer>(); } }
