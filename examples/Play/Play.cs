@@ -3,7 +3,6 @@
 using System;
 using System.Globalization;
 using System.Text;
-using UnityEditor;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -141,7 +140,7 @@ public static class Play {
         Begin();
         Console.WriteLine(Screen());
         string line;
-        while (EditorApplication.isPlaying && (line = Console.ReadLine()) != null) {
+        while (Application.isPlaying && (line = Console.ReadLine()) != null) {
             try {
                 Command(line);
                 Console.WriteLine(Screen());

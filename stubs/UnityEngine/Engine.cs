@@ -125,6 +125,13 @@ namespace UnityEngine {
     }
 
     public static class Application {
+        //false once the game quits: the host runs no more frames
+        public static bool isPlaying { get; internal set; }
+
+        public static void Quit() {
+            isPlaying = false;
+        }
+
         //the level swaps before the next frame
         public static void LoadLevel(int index) {
             PlayerLoop.pending_level = index;

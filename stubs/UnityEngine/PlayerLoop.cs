@@ -2,7 +2,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using UnityEditor;
 
 namespace UnityEngine {
 
@@ -32,7 +31,7 @@ namespace UnityEngine {
             levels = level_builders;
             frames = 0;
             Time.time = 0;
-            EditorApplication.isPlaying = true;
+            Application.isPlaying = true;
             Cursor.visible = true;
             pending_level = 0;
         }
@@ -48,7 +47,7 @@ namespace UnityEngine {
         }
 
         public static void Frame() {
-            if (!EditorApplication.isPlaying)
+            if (!Application.isPlaying)
                 return;
             if (pending_level >= 0) {
                 foreach (GameObject go in objects.ToArray())

@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using UnityEditor;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
@@ -79,7 +78,7 @@ public class GameTests {
 
         Play.Begin();
         Do("exit");
-        Assert.False(EditorApplication.isPlaying);
+        Assert.False(Application.isPlaying);
         Do("start", "wait 1");
         Assert.Equal(0, PlayerLoop.level);
     }
